@@ -1,0 +1,33 @@
+using System;
+
+namespace MedAP_data
+{
+    /// <summary>
+    /// One document row from the key lookup. Amounts and totals are non-nullable, so a null coming
+    /// back from the query for them fails materialization.
+    /// </summary>
+    public class stp_docs_getByKey_Result
+    {
+        public int idxDoc { get; set; }
+        public Nullable<System.DateTime> emesso { get; set; }
+        public string Gruppo { get; set; }
+        public string RagSoc { get; set; }
+        public int num { get; set; }
+        public int anno { get; set; }
+        public Nullable<int> Trim { get; set; }
+        public Nullable<int> Mese { get; set; }
+        public decimal netto { get; set; }
+        public decimal iva { get; set; }
+        public decimal importo { get; set; }
+        public string tipo { get; set; }
+        public int idxCli { get; set; }
+        public decimal totPagato { get; set; }
+        public decimal totScadenze { get; set; }
+        public string Descrizione { get; set; }
+        /// <summary>
+        /// Kept as double while the money columns are decimal.
+        /// </summary>
+        public double ritenuta { get; set; }
+        public decimal CostiAss { get; set; }
+    }
+}
