@@ -423,6 +423,15 @@ namespace MedAP_data
             // sconto is not passed on insert, unlike in the update call.
             ctx.stp_docRows_addNew(rigaFatt.idxDoc, rigaFatt.Descrizione, rigaFatt.um, rigaFatt.prezzoUm, rigaFatt.qta, rigaFatt.c_iva);
             ctx.SaveChanges();
+            // the document totals follow its rows
+            try
+            {
+                ((IObjectContextAdapter)ctx).ObjectContext.Refresh(System.Data.Entity.Core.Objects.RefreshMode.StoreWins, ctx.Documenti);
+            }
+            catch (Exception exc)
+            {
+                lg.scriviLog(exc.ToString(), tipoLog.Errore);
+            }
         }
 
         /// <summary>
@@ -435,6 +444,15 @@ namespace MedAP_data
             // Copies a template row into the given document inside the database.
             ctx.stp_docRows_copy2doc(idxDoc, idxRigaFatt);            
             ctx.SaveChanges();
+            // the document totals follow its rows
+            try
+            {
+                ((IObjectContextAdapter)ctx).ObjectContext.Refresh(System.Data.Entity.Core.Objects.RefreshMode.StoreWins, ctx.Documenti);
+            }
+            catch (Exception exc)
+            {
+                lg.scriviLog(exc.ToString(), tipoLog.Errore);
+            }
         }
         /// <summary>
         /// Aggiorna dato x righe doc
@@ -683,7 +701,8 @@ namespace MedAP_data
                 fine = inizio.AddYears(1);
             }
             // The range is passed to the stored procedure as given.
-            var answ = ctx.stp_ResMensFilt(inizio, fine);
+            // OverwriteChanges: a repeated call shows the totals recalculated, not those tracked
+            var answ = ctx.stp_ResMensFilt(inizio, fine, System.Data.Entity.Core.Objects.MergeOption.OverwriteChanges);
             return answ;
         }
 
@@ -708,7 +727,7 @@ namespace MedAP_data
         {
             // Unlike the monthly version, zero-tick dates are not replaced and go to the procedure
             // unchanged.
-            var answ = ctx.stp_ResGiornFilt(inizio, fine);
+            var answ = ctx.stp_ResGiornFilt(inizio, fine, System.Data.Entity.Core.Objects.MergeOption.OverwriteChanges);
             return answ;
         }
 
