@@ -603,7 +603,8 @@ namespace MedAP_data
         /// <summary>
         /// Daily and monthly summaries are mapped to entity types. With the default AppendOnly
         /// option, a second call in the same context returns the values tracked from the first
-        /// call, not the recalculated ones.
+        /// call, not the recalculated ones; MedAPModel therefore calls the overloads that take
+        /// a MergeOption, with OverwriteChanges.
         /// </summary>
         public virtual ObjectResult<ResGiorn> stp_ResGiornFilt(Nullable<System.DateTime> inizio, Nullable<System.DateTime> fine)
         {
