@@ -1,3 +1,4 @@
+// Part of the stand-in Entity Framework 6 provider for PostgreSQL (see NpgsqlServices.cs).
 using System.Data.Entity.Core;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Metadata.Edm;

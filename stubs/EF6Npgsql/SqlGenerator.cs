@@ -1,3 +1,4 @@
+// Part of the stand-in Entity Framework 6 provider for PostgreSQL (see NpgsqlServices.cs).
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Common.CommandTrees;
