@@ -71,7 +71,7 @@ namespace EF6Npgsql
         }
 
         /// <summary>
-        /// Store type of an EDM primitive kind; date values of the store model stay date.
+        /// Store type of an EDM primitive kind (DateTime as timestamp; a date of the store model keeps its own name).
         /// </summary>
         internal static string StoreTypeName(PrimitiveTypeKind kind)
         {

@@ -39,12 +39,12 @@ namespace EF6Npgsql
                         + "(" + string.Join(", ", function.EdmFunction.Parameters.Select(p => "@" + p.Name)) + ")";
                 case DbInsertCommandTree insert:
                     return "INSERT INTO " + Target(insert.Target)
-                        + " (" + string.Join(", ", insert.SetClauses.Cast<DbSetClause>().Select(c => Quote(((DbPropertyExpression)c.Property).Property.Name))) + ")"
+                        + " (" + string.Join(", ", insert.SetClauses.Cast<DbSetClause>().Select(Column)) + ")"
                         + " VALUES (" + string.Join(", ", insert.SetClauses.Cast<DbSetClause>().Select(c => Expression(c.Value))) + ")"
                         + Returning(insert.Returning);
                 case DbUpdateCommandTree update:
                     return "UPDATE " + Target(update.Target)
-                        + " SET " + string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(c => Quote(((DbPropertyExpression)c.Property).Property.Name) + " = " + Expression(c.Value)))
+                        + " SET " + string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(c => Column(c) + " = " + Expression(c.Value)))
                         + " WHERE " + Expression(update.Predicate)
                         + Returning(update.Returning);
                 case DbDeleteCommandTree delete:
@@ -178,6 +178,11 @@ namespace EF6Npgsql
                 case DbExpressionKind.GreaterThanOrEquals: return ">=";
                 default: throw new NotSupportedException(kind.ToString());
             }
+        }
+
+        static string Column(DbSetClause clause)
+        {
+            return Quote(((DbPropertyExpression)clause.Property).Property.Name);
         }
 
         string Returning(DbExpression returning)
