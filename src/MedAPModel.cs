@@ -670,11 +670,11 @@ namespace MedAP_data
         public static IEnumerable<ResMens> ResocontoMensile()
         {
             // dalla fine del mese precedente per 12 mesi
-            DateTime inizioA = DateTime.Today;
+            DateTime oggi = DateTime.Today;
             // Subtracting the day of month lands on the last day of the previous month: on 15
             // March that is 28 or 29 February, ending twelve months later at the end of February
             // of the next year.
-            DateTime iniA = inizioA.AddDays(-inizioA.Day);
+            DateTime iniA = oggi.AddDays(-oggi.Day);
             DateTime fineA = iniA.AddMonths(12);
             return ResocontoMensile(iniA, fineA);
         }
@@ -713,8 +713,8 @@ namespace MedAP_data
         public static IEnumerable<ResGiorn> ResocontoGiornaliero()
         {
             // dalla fine del mese precedente per 12 mesi
-            DateTime inizioA = DateTime.Today;
-            DateTime iniA = inizioA.AddDays(-inizioA.Day);
+            DateTime oggi = DateTime.Today;
+            DateTime iniA = oggi.AddDays(-oggi.Day);
             DateTime fineA = iniA.AddMonths(12);
             return ResocontoGiornaliero(iniA, fineA);
         }
