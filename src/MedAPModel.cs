@@ -517,7 +517,7 @@ namespace MedAP_data
         }
         #endregion
 
-        #region RessocontoIvaFatt
+        #region ResocontoIvaFatt
         /// <summary>
         /// Restituisce il resoconto IVA di tutti i documenti
         /// </summary>
